@@ -443,7 +443,7 @@ namespace PdfEditer
 		{
 			try
 			{
-				StreamReader objreader = File.OpenText(Application.StartupPath + @"\languages\" + l + ".ini");
+				StreamReader objreader = File.OpenText(Application.StartupPath + @"\Languages\" + l + ".ini");
 				string lsTemp = objreader.ReadLine();
 				int i =0;
 				// Line i of the file goes to lan[i], so line order fixes which text each control

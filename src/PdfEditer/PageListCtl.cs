@@ -71,7 +71,7 @@ namespace PdfEditer
         public Bitmap GetPageImage(int pageIdx)
         {
             Bitmap bitmap1 = PDFs.GetPageImg(pageIdx);
-            Bitmap map2 = Pool.GetEditPage(pageIdx);
+            EditPage map2 = Pool.GetEditPage(pageIdx);
             Bitmap bitmap2 = new Bitmap(imgSize.Width, imgSize.Height);
             Rectangle rect = Tools.GenRectangle(imgSize, bitmap1.Size);
             Graphics graph = Graphics.FromImage(bitmap2);
