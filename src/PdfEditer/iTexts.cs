@@ -49,7 +49,13 @@ namespace PdfEditer
                 }
                 else
                 {
-                    if (ep.Transpose)
+                    if (ep.IsUserSize)
+                    {
+                        doc.SetPageSize(new iTextSharp.text.Rectangle(0, 0, rt.Width * ep.PageScale.X, rt.Height * ep.PageScale.Y));
+                        xFixed = (rt.Width * ep.PageScale.X - rt.Width) / 2f;
+                        yFixed = (rt.Height * ep.PageScale.Y - rt.Height) / 2f;
+                    }
+                    else if (ep.Transpose)
                     {
                         doc.SetPageSize(new iTextSharp.text.Rectangle(0, 0, rt.Height, rt.Width));
                         xFixed = (rt.Height - rt.Width) / 2f;
