@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -37,6 +38,19 @@ namespace PdfEditer
             CurFile = null;
         }
 
+        /// <summary>
+        /// Runs set on the window's thread when it is called from another one: the open and save
+        /// work set CurFile and CurPageIdx on the worker's thread, where Mono's Windows Forms
+        /// applies a new control size only later, so the editor would read back its old size.
+        /// </summary>
+        private static bool OnWindowThread(Action set)
+        {
+            if (!MainFrm.InvokeRequired)
+                return false;
+            MainFrm.Invoke(set);
+            return true;
+        }
+
         private static UserCtlType _CtlType;
         public static UserCtlType CtlType
         {
@@ -70,6 +84,8 @@ namespace PdfEditer
             get { return _CurFile; }
             set
             {
+                if (OnWindowThread(() => CurFile = value))
+                    return;
                 _CurFile = value;
                 lock (EditPages)
                     EditPages.Clear();
@@ -93,6 +109,8 @@ namespace PdfEditer
             get { return _CurPageIdx; }
             set
             {
+                if (OnWindowThread(() => CurPageIdx = value))
+                    return;
                 _CurPageIdx = value;
                 EditerCtl.LoadPage(value);
                 PageLsCtl.UpdSlt();
