@@ -14,13 +14,15 @@ namespace PdfEditer
         }
 
         /// <summary>
-        /// Shows the page being turned and repaints at once, since the turning runs on this
-        /// window's thread.
+        /// Shows the page being turned. The turning runs on this window's thread and holds its
+        /// messages, and under Mono a newly shown window is mapped and painted only when they are
+        /// handled, so the pending messages are let through after the text is set.
         /// </summary>
         public void FixInfo(string page)
         {
             lbInfo.Text = MainForm.lan[19] + " " + page;
             Refresh();
+            Application.DoEvents();
         }
     }
 }
