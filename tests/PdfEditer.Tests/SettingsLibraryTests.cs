@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Text;
 using DORVIREN.Common;
 using Xunit;
@@ -51,6 +52,11 @@ namespace PdfEditer.Tests
             Assert.DoesNotContain("Author", File.ReadAllText(ini.iniFile, Encoding.Unicode));
             Assert.Equal("", new IniCtl(ini.iniFile, 8).Read("Create", "Author"));
             Assert.Equal("[Create]", IniCtl.Decrypt(IniCtl.Encrypt("[Create]", 7), 7));
+
+            // With key 100 the line "Title=Report" encodes to a CR, which must not split the line.
+            var ini100 = new IniCtl(NewFile("encoded100.ini"), 100);
+            ini100.Write("Create", "Title", "Report");
+            Assert.Equal("Report", ini100.Read("Create", "Title"));
         }
 
         [Fact]
@@ -76,6 +82,10 @@ namespace PdfEditer.Tests
             Assert.Equal(0, ini.ReadInt("V", "Missing"));
             Assert.False(ini.ReadBool("V", "Missing"));
             Assert.Null(ini.ReadObject("V", "Missing"));
+
+            // A settings file can be edited, so objects of other types are not made from it.
+            ini.Write("V", "Version", (object)new Version(1, 2));
+            Assert.Throws<SerializationException>(() => ini.ReadObject("V", "Version"));
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Drawing;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace DORVIREN.Common
@@ -196,6 +197,7 @@ namespace DORVIREN.Common
                 return null;
             stream.Write(mybyte, 0, mybyte.Length);
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter ff = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            ff.Binder = new ValueBinder();
             stream.Seek(0, System.IO.SeekOrigin.Begin);
             object data = ff.Deserialize(stream);
             stream.Close();
@@ -257,6 +259,30 @@ namespace DORVIREN.Common
                 }
             }
             return res.ToString();
+        }
+
+        /// <summary>
+        /// The types ToObject makes: primitives, strings, decimals, dates and colours, and arrays and
+        /// lists of them. A settings file can be edited, so any other type in a value is refused.
+        /// </summary>
+        private class ValueBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsValue(type))
+                    throw new SerializationException("A value of type " + typeName + " is not read.");
+                return type;
+            }
+
+            private static bool IsValue(Type type)
+            {
+                if (type.IsArray)
+                    return IsValue(type.GetElementType());
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+                    return IsValue(type.GetGenericArguments()[0]);
+                return type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(Color);
+            }
         }
     }
    

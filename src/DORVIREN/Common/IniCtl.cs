@@ -24,6 +24,10 @@ namespace DORVIREN.Common
                 a = a % M;
                 res = res + (char)a;
             }
+            // A CR or LF in the result would split its line in the file, so the text is padded
+            // with LFs, which Decrypt drops, until the result has none.
+            if (res.IndexOfAny(new char[] { '\r', '\n' }) >= 0)
+                return Encrypt(str + "\n", key);
             return res;
         }
 
@@ -43,7 +47,7 @@ namespace DORVIREN.Common
                     a = a + M;
                 res = res + (char)a;
             }
-            return res;
+            return res.TrimEnd('\n');
 
         }
 
@@ -204,7 +208,7 @@ namespace DORVIREN.Common
             string res = "";
             if (System.IO.File.Exists(File))
             {
-                StreamReader sr = new StreamReader(File,  Encoding.Unicode);
+                using StreamReader sr = new StreamReader(File,  Encoding.Unicode);
 
                 bool next = true;
 
@@ -224,7 +228,7 @@ namespace DORVIREN.Common
                                 next = false;
                                 break;
                             }
-                            if (Line.Substring(0, Line.IndexOf("=")) == Key)
+                            if (Line.IndexOf("=") >= 0 && Line.Substring(0, Line.IndexOf("=")) == Key)
                             {
                                 res = Line.Substring(Line.IndexOf("=") + 1);
                                 next = false;
@@ -247,7 +251,7 @@ namespace DORVIREN.Common
             string res = "";
             if (System.IO.File.Exists(File))
             {
-                System.IO.StreamReader sr = new System.IO.StreamReader(File, Encoding.Unicode);
+                using System.IO.StreamReader sr = new System.IO.StreamReader(File, Encoding.Unicode);
                 bool next = true;
                 while (!sr.EndOfStream)
                 {
@@ -265,7 +269,7 @@ namespace DORVIREN.Common
                                 next = false;
                                 break;
                             }
-                            if (Line.Substring(0, Line.IndexOf("=")) == Key)
+                            if (Line.IndexOf("=") >= 0 && Line.Substring(0, Line.IndexOf("=")) == Key)
                             {
                                 res = Line.Substring(Line.IndexOf("=") + 1);
                                 next = false;
