@@ -68,12 +68,16 @@ namespace PdfEditer
 
 		private void bgWork_DoWork(object sender, DoWorkEventArgs e)
 		{
-			tsMain.Enabled = scMain.Enabled = false;
+			// This runs on the worker's thread, so the window's controls are set on their own thread.
+			Invoke((MethodInvoker)delegate { tsMain.Enabled = scMain.Enabled = false; });
 			switch(bgWorkFlag)
 			{
 				case 1: //打开PDF
-					tspbMain.Value = 0;
-					tspbMain.Visible = true;
+					Invoke((MethodInvoker)delegate
+					{
+						tspbMain.Value = 0;
+						tspbMain.Visible = true;
+					});
 					Pool.CurFile = e.Argument.ToString();
 					Pool.Info = "";
 					break;

@@ -147,19 +147,24 @@ namespace PdfEditer
             {
                 int lvItHeight = 10;
                 List<ListViewItem> itemList = new List<ListViewItem>();
-                // Samples the client area every 10 pixels. Any item at least 10 pixels wide and
-                // tall is hit.
-                for (int x = 0; x < this.lvList.Width; x += lvItHeight)
+                // This runs on its own thread: the list and the image list are read and set on the
+                // window's thread, and only the pages are drawn here.
+                this.Invoke((MethodInvoker)delegate
                 {
-                    if (HaveWork) break;
-
-                    for (int y = 0; y < this.lvList.Height; y += lvItHeight)
+                    // Samples the client area every 10 pixels. Any item at least 10 pixels wide and
+                    // tall is hit.
+                    for (int x = 0; x < this.lvList.Width; x += lvItHeight)
                     {
-                        ListViewItem item = this.lvList.GetItemAt(x, y);
-                        if (item != null && !itemList.Contains(item) && item.ImageIndex == 0)
-                            itemList.Add(item);
+                        if (HaveWork) break;
+
+                        for (int y = 0; y < this.lvList.Height; y += lvItHeight)
+                        {
+                            ListViewItem item = this.lvList.GetItemAt(x, y);
+                            if (item != null && !itemList.Contains(item) && item.ImageIndex == 0)
+                                itemList.Add(item);
+                        }
                     }
-                }
+                });
 
                 for (int i = 0; i < itemList.Count; i++)
                 {
@@ -167,21 +172,32 @@ namespace PdfEditer
 
                     Bitmap bitmap = GetPageImage(itemList[i].Index);
 
-                    // The slot is taken, so its old page reverts to the placeholder before the new
-                    // bitmap replaces it.
-                    if (BuffUseAry[BuffUseCur] >= 0)
+                    this.Invoke((MethodInvoker)delegate
                     {
-                        this.lvList.Items[BuffUseAry[BuffUseCur]].ImageIndex = 0;
-                        this.imgList.Images[BuffUseCur] = bitmap;
-                    }
-                    else this.imgList.Images.Add(bitmap);
-                    BuffUseAry[BuffUseCur] = itemList[i].Index;
-                    itemList[i].ImageIndex = BuffUseCur;
+                        // LoadFile may have filled the list anew while the page was drawn; an item
+                        // it removed gets no slot, and the new items get the next pass.
+                        if (itemList[i].ListView != this.lvList)
+                        {
+                            bitmap.Dispose();
+                            return;
+                        }
 
-                    BuffUseCur++;
-                    // Wraps to 1 to skip the placeholder, so at most 99 pages hold real thumbnails
-                    // at once.
-                    if (BuffUseCur >= BuffUseAry.Length) BuffUseCur = 1;
+                        // The slot is taken, so its old page reverts to the placeholder before the
+                        // new bitmap replaces it.
+                        if (BuffUseAry[BuffUseCur] >= 0)
+                        {
+                            this.lvList.Items[BuffUseAry[BuffUseCur]].ImageIndex = 0;
+                            this.imgList.Images[BuffUseCur] = bitmap;
+                        }
+                        else this.imgList.Images.Add(bitmap);
+                        BuffUseAry[BuffUseCur] = itemList[i].Index;
+                        itemList[i].ImageIndex = BuffUseCur;
+
+                        BuffUseCur++;
+                        // Wraps to 1 to skip the placeholder, so at most 99 pages hold real
+                        // thumbnails at once.
+                        if (BuffUseCur >= BuffUseAry.Length) BuffUseCur = 1;
+                    });
                 }
 
                 if (HaveWork) UpdImgsHandle();

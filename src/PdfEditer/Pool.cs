@@ -40,8 +40,9 @@ namespace PdfEditer
 
         /// <summary>
         /// Runs set on the window's thread when it is called from another one: the open and save
-        /// work set CurFile and CurPageIdx on the worker's thread, where Mono's Windows Forms
-        /// applies a new control size only later, so the editor would read back its old size.
+        /// work set CurFile, CurPageIdx and Info on the worker's thread, where a control may not be
+        /// touched, and where Mono's Windows Forms applies a new control size only later, so the
+        /// editor would read back its old size.
         /// </summary>
         private static bool OnWindowThread(Action set)
         {
@@ -146,7 +147,12 @@ namespace PdfEditer
         public static string Info
         {
             get { return MainFrm.tslbInfo.Text; }
-            set { MainFrm.tslbInfo.Text = value; }
+            set
+            {
+                if (OnWindowThread(() => Info = value))
+                    return;
+                MainFrm.tslbInfo.Text = value;
+            }
         }
 
         /// <summary>

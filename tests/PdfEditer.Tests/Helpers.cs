@@ -29,6 +29,9 @@ namespace PdfEditer.Tests
             {
                 // A failure inside a dialog's loop then reaches the test instead of an error window.
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+                // A control touched from a thread other than the window's then throws, as under
+                // Windows' debugger, so the jobs fail where the program's worker threads do it.
+                Control.CheckForIllegalCrossThreadCalls = true;
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 foreach (Action a in Work.GetConsumingEnumerable())
                     a();
