@@ -57,10 +57,13 @@ namespace PdfEditer
                     lvList.Items[Pool.CurPageIdx].EnsureVisible();
                     lvList.Items[Pool.CurPageIdx].Selected = true;
                 }
-                UsrCtl = true;
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                UsrCtl = true;
             }
         }
 
