@@ -271,7 +271,14 @@ namespace PdfEditer
 				else
 				{
 					Pool.Info = lan[18];
-					File.Copy(fileDlg.FileName,(globalTemp + nowTmpFile),true);
+					// A file that can't be read can't be copied either; the open below then fails
+					// and shows the message.
+					try
+					{
+						File.Copy(fileDlg.FileName,(globalTemp + nowTmpFile),true);
+					}
+					catch
+					{}
 					h = PDFtoXPD.OpenPDF((globalTemp + nowTmpFile),null);
 					if(h>0)
 					{
@@ -447,7 +454,7 @@ namespace PdfEditer
 		{
 			try
 			{
-				StreamReader objreader = File.OpenText(Application.StartupPath + @"\Languages\" + l + ".ini");
+				using StreamReader objreader = File.OpenText(Application.StartupPath + @"\Languages\" + l + ".ini");
 				string lsTemp = objreader.ReadLine();
 				int i =0;
 				// Line i of the file goes to lan[i], so line order fixes which text each control

@@ -70,6 +70,7 @@ namespace PdfEditer
             Graphics g = Graphics.FromImage(smallbmp);
             g.DrawImage(bmp, rcSmall);
             g.Save();
+            g.Dispose();
             bmp.Dispose();
 
             // smallbmp is not disposed here; the page list receives it.
@@ -328,13 +329,13 @@ namespace PdfEditer
             if (IsPress)
             {
                 Rectangle rt = new Rectangle(pntSv2.X + 5, pntSv2.Y + 5, 100, 20);
-                g.FillRectangle(new SolidBrush(Color.White), rt);
+                g.FillRectangle(Brushes.White, rt);
                 float deg = (PntSv.X - pntSv2.X) * 90.0f / pbMap.Width;
                 string strMsg = deg >= 0 ? "Left" : "Right";
                 strMsg += Math.Abs(deg).ToString("0.##");
-                g.DrawString(strMsg, this.Font, new SolidBrush(Color.Blue), rt);
+                g.DrawString(strMsg, this.Font, Brushes.Blue, rt);
 
-                g.DrawLine(new Pen(Color.Red, 1), PntSv, pntSv2);
+                g.DrawLine(Pens.Red, PntSv, pntSv2);
             }
         }
 

@@ -20,7 +20,7 @@ namespace PdfEditer
         
         public static bool SaveFile(string srcFile,string DesFile,List<EditPage> pageLs)
         {
-            PdfReader pdfReader = new PdfReader(srcFile);
+            using PdfReader pdfReader = new PdfReader(srcFile);
 
             iTextSharp.text.Document doc = new iTextSharp.text.Document();
             MemoryStream ms = new MemoryStream();
@@ -90,7 +90,7 @@ namespace PdfEditer
 
         public static void savePDFTest(string srcFile, string DesFile)
         {
-            PdfReader pdfReader = new PdfReader(srcFile);
+            using PdfReader pdfReader = new PdfReader(srcFile);
 
             iTextSharp.text.Document doc = new iTextSharp.text.Document();
             MemoryStream ms = new MemoryStream();
@@ -113,6 +113,7 @@ namespace PdfEditer
         {
             PdfReader pdfReader = new PdfReader(srcFile);
             int res = pdfReader.GetPageRotation(ipage + 1);
+            pdfReader.Close();
             return res;
         }
     }
