@@ -51,6 +51,6 @@ namespace PdfEditer
             set { ini.Write("Create", "Creator", value); }
         }
 
-        private static string[] ImgTpyes = new string[] { "GIF", "gif", "PNG", "png", "BMP", "bmp", "JPG", "jpg", "JPEG", "jpeg" };
+        private static string[] ImgTypes = new string[] { "GIF", "gif", "PNG", "png", "BMP", "bmp", "JPG", "jpg", "JPEG", "jpeg" };
     }
 }

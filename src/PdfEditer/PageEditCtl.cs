@@ -236,15 +236,15 @@ namespace PdfEditer
         /// <summary>
         /// 按下
         /// </summary>
-        Point pntSv2;
+        Point pntDrag;
         private void pbMap_MouseDown(object sender, MouseEventArgs e)
         {
             if (Page == null)
                 return;
 
-            // PntSv keeps the press point until MouseUp, while pntSv2 follows the pointer for the
+            // PntSv keeps the press point until MouseUp, while pntDrag follows the pointer for the
             // rotate guide.
-            pntSv2 = PntSv = e.Location;
+            pntDrag = PntSv = e.Location;
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace PdfEditer
                 case UserCtlType.Rotate:
                     // While rotating, only the guide is repainted; the angle is applied on
                     // release.
-                    pntSv2 = e.Location;
+                    pntDrag = e.Location;
                     pbMap.Invalidate();
                     break;
             }
@@ -299,10 +299,10 @@ namespace PdfEditer
                     break;
 
                 case UserCtlType.Rotate:
-                    pntSv2 = e.Location;
+                    pntDrag = e.Location;
                     // Dragging left across the full picture width adds 90 degrees, and dragging
                     // right subtracts. E.g. width 600, 150 px left gives +22.5.
-                    Page.Rotate += (PntSv.X - pntSv2.X) * 90.0f / pbMap.Width;
+                    Page.Rotate += (PntSv.X - pntDrag.X) * 90.0f / pbMap.Width;
                     // Brings the angle into [0, 360): 10 - 25 = -15 becomes 345, and 360 becomes
                     // 0.
                     if (Page.Rotate < 0)
@@ -328,14 +328,14 @@ namespace PdfEditer
             // be applied. A positive value reads "Left".
             if (IsPress)
             {
-                Rectangle rt = new Rectangle(pntSv2.X + 5, pntSv2.Y + 5, 100, 20);
+                Rectangle rt = new Rectangle(pntDrag.X + 5, pntDrag.Y + 5, 100, 20);
                 g.FillRectangle(Brushes.White, rt);
-                float deg = (PntSv.X - pntSv2.X) * 90.0f / pbMap.Width;
+                float deg = (PntSv.X - pntDrag.X) * 90.0f / pbMap.Width;
                 string strMsg = deg >= 0 ? "Left" : "Right";
                 strMsg += Math.Abs(deg).ToString("0.##");
                 g.DrawString(strMsg, this.Font, Brushes.Blue, rt);
 
-                g.DrawLine(Pens.Red, PntSv, pntSv2);
+                g.DrawLine(Pens.Red, PntSv, pntDrag);
             }
         }
 

@@ -38,7 +38,7 @@ namespace PdfEditer
         private ImageList imgList;
         private ListViewEx lvList;
         private ColumnHeader columnHeader1;
-        private Panel pnTitleTitle;
+        private Panel pnTitle;
         private Label lbTitle;
         private RadioButton rb2;
         private RadioButton rb1;
@@ -73,16 +73,15 @@ namespace PdfEditer
         /// </summary>
         public Bitmap GetPageImage(int pageIdx)
         {
-            Bitmap bitmap1 = PDFs.GetPageImg(pageIdx);
-            EditPage map2 = Pool.GetEditPage(pageIdx);
-            Bitmap bitmap2 = new Bitmap(imgSize.Width, imgSize.Height);
-            Rectangle rect = Tools.GenRectangle(imgSize, bitmap1.Size);
-            Graphics graph = Graphics.FromImage(bitmap2);
-            graph.DrawImage(bitmap1, rect);
+            Bitmap pageImg = PDFs.GetPageImg(pageIdx);
+            Bitmap thumb = new Bitmap(imgSize.Width, imgSize.Height);
+            Rectangle rect = Tools.GenRectangle(imgSize, pageImg.Size);
+            Graphics graph = Graphics.FromImage(thumb);
+            graph.DrawImage(pageImg, rect);
             graph.Save();
             graph.Dispose();
-            bitmap1.Dispose();
-            return bitmap2;
+            pageImg.Dispose();
+            return thumb;
         }
 
         public void updatelan()
@@ -110,12 +109,12 @@ namespace PdfEditer
 
             // Slot 0 must exist for ImageIndex = 0, so a 1x1 bitmap stands in if the resource is
             // missing.
-            Bitmap bitmap1 = PdfEditer.Properties.Resources.Page;
-            if (bitmap1 == null) imgList.Images.Add(new Bitmap(1, 1));
+            Bitmap placeholder = PdfEditer.Properties.Resources.Page;
+            if (placeholder == null) imgList.Images.Add(new Bitmap(1, 1));
             else
             {
-                imgList.Images.Add(new Bitmap(bitmap1, imgSize));
-                bitmap1.Dispose();
+                imgList.Images.Add(new Bitmap(placeholder, imgSize));
+                placeholder.Dispose();
             }
 
             // Hidden during the bulk add so the list is not redrawn once per item.
@@ -239,12 +238,12 @@ namespace PdfEditer
             }
             BuffUseCur = 1;
 
-            Bitmap bitmap1 = PdfEditer.Properties.Resources.Page;
-            if (bitmap1 == null) imgList.Images.Add(new Bitmap(1, 1));
+            Bitmap placeholder = PdfEditer.Properties.Resources.Page;
+            if (placeholder == null) imgList.Images.Add(new Bitmap(1, 1));
             else
             {
-                imgList.Images.Add(new Bitmap(bitmap1, imgSize));
-                bitmap1.Dispose();
+                imgList.Images.Add(new Bitmap(placeholder, imgSize));
+                placeholder.Dispose();
             }
 
             for (int i = 0; i < lvList.Items.Count; i++)
@@ -353,13 +352,13 @@ namespace PdfEditer
         {
             this.components = new System.ComponentModel.Container();
             this.imgList = new System.Windows.Forms.ImageList(this.components);
-            this.pnTitleTitle = new System.Windows.Forms.Panel();
+            this.pnTitle = new System.Windows.Forms.Panel();
             this.rb2 = new System.Windows.Forms.RadioButton();
             this.rb1 = new System.Windows.Forms.RadioButton();
             this.lbTitle = new System.Windows.Forms.Label();
             this.lvList = new PdfEditer.ListViewEx();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
-            this.pnTitleTitle.SuspendLayout();
+            this.pnTitle.SuspendLayout();
             this.SuspendLayout();
             // 
             // imgList
@@ -368,18 +367,18 @@ namespace PdfEditer
             this.imgList.ImageSize = new System.Drawing.Size(200, 200);
             this.imgList.TransparentColor = System.Drawing.Color.Transparent;
             // 
-            // pnTitleTitle
+            // pnTitle
             // 
-            this.pnTitleTitle.BackColor = System.Drawing.Color.DimGray;
-            this.pnTitleTitle.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pnTitleTitle.Controls.Add(this.rb2);
-            this.pnTitleTitle.Controls.Add(this.rb1);
-            this.pnTitleTitle.Controls.Add(this.lbTitle);
-            this.pnTitleTitle.Dock = System.Windows.Forms.DockStyle.Top;
-            this.pnTitleTitle.Location = new System.Drawing.Point(0, 0);
-            this.pnTitleTitle.Name = "pnTitleTitle";
-            this.pnTitleTitle.Size = new System.Drawing.Size(256, 30);
-            this.pnTitleTitle.TabIndex = 3;
+            this.pnTitle.BackColor = System.Drawing.Color.DimGray;
+            this.pnTitle.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pnTitle.Controls.Add(this.rb2);
+            this.pnTitle.Controls.Add(this.rb1);
+            this.pnTitle.Controls.Add(this.lbTitle);
+            this.pnTitle.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnTitle.Location = new System.Drawing.Point(0, 0);
+            this.pnTitle.Name = "pnTitle";
+            this.pnTitle.Size = new System.Drawing.Size(256, 30);
+            this.pnTitle.TabIndex = 3;
             // 
             // rb2
             // 
@@ -451,11 +450,11 @@ namespace PdfEditer
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.lvList);
-            this.Controls.Add(this.pnTitleTitle);
+            this.Controls.Add(this.pnTitle);
             this.Name = "PageListCtl";
             this.Size = new System.Drawing.Size(256, 395);
-            this.pnTitleTitle.ResumeLayout(false);
-            this.pnTitleTitle.PerformLayout();
+            this.pnTitle.ResumeLayout(false);
+            this.pnTitle.PerformLayout();
             this.ResumeLayout(false);
 
         }

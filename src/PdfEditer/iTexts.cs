@@ -8,7 +8,10 @@ namespace PdfEditer
 {
     public class iTexts
     {
-        private static float FV = 2f;
+        /// <summary>
+        /// Editor image pixels per PDF point: PDFs draws pages at 144 dpi.
+        /// </summary>
+        private static float PixelsPerPoint = 2f;
 
         public static EditPage GetEditPage(List<EditPage> ls, int num)
         {
@@ -75,8 +78,8 @@ namespace PdfEditer
                 float xOff = w - w * ca + h * sa;
                 float yOff = h - w * sa - h * ca;
                 
-                xOff += ep.OffSet.X / FV + xFixed;
-                yOff += -ep.OffSet.Y / FV + yFixed;
+                xOff += ep.OffSet.X / PixelsPerPoint + xFixed;
+                yOff += -ep.OffSet.Y / PixelsPerPoint + yFixed;
 
                 cb.AddTemplate(page, ca, sa, -sa, ca, xOff, yOff);//调整页面
             }
