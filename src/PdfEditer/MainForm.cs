@@ -44,7 +44,7 @@ namespace PdfEditer
 		public void UpdCtl()
 		{
 			tsbtMove.Enabled = tsbtRotate.Enabled = Pool.CurFile != null;
-			tssp1.Visible = toolStripSeparator3.Visible = tsbtPageAuto.Enabled = tsbtPageSize.Enabled = tsbtReset.Enabled = tssp1.Visible = Pool.CurFile != null;
+			tssp1.Visible = toolStripSeparator3.Visible = tsbtPageAuto.Enabled = tsbtPageSize.Enabled = tsbtReset.Enabled = Pool.CurFile != null;
 			tsmmEdit.Enabled = Pool.CurFile != null;
 			tsbtSave.Enabled = Pool.CurFile != null;
 			tsmiSaveFile.Enabled = Pool.CurFile != null;

@@ -18,7 +18,7 @@ namespace PdfEditer
             for (int i = 0; i < ls.Count; i++)
                 if (ls[i].PageNum == num)
                     return ls[i];
-            return new EditPage() { PageNum = num }; ;
+            return new EditPage() { PageNum = num };
         }
         
         public static bool SaveFile(string srcFile,string DesFile,List<EditPage> pageLs)

@@ -16,7 +16,7 @@ namespace DORVIREN.Common
             string res = "";
             for (int i = 0; i < N; i++)
             {
-                long a = (int)str[i];
+                long a = str[i];
                 if (i % 2 == 0)
                     a = a + i / 2 + 2 * N + key;
                 else
@@ -38,7 +38,7 @@ namespace DORVIREN.Common
             string res = "";
             for (int i = 0; i < N; i++)
             {
-                long a = (int)str[i];
+                long a = str[i];
                 if (i % 2 == 0)
                     a = a - i / 2 - N * 2 - key;
                 else
